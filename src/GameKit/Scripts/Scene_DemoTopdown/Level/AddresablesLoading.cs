@@ -99,6 +99,12 @@ public class AddresablesLoading : MonoBehaviour
             _interfaceHandle.Completed += OnInterfaceLoaded;
         }
 
+        //RoomServerClient
+        if (_roomServerClient.Ref.RuntimeKeyIsValid()){
+            _roomServerClientHandle = Addressables.LoadAssetAsync<GameObject>(_roomServerClient.Ref);
+            _roomServerClientHandle.Completed += OnRoomServerClientLoaded;
+        }
+
         //Scene
         if (_clientScene.Ref.RuntimeKeyIsValid())
         {

@@ -1,0 +1,7 @@
+namespace General
+{
+    public enum EffectType
+    {
+        Burning
+    }
+}

@@ -1,0 +1,8 @@
+namespace General
+{
+    public enum TeamType
+    {
+        FirstTeam,
+        SecondTeam
+    }
+}
