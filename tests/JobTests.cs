@@ -53,8 +53,8 @@ public class JobTests : HostTest
         Assert.All(audioSource.Played, played => Assert.Equal(0.5f * 0.5f * 0.5f, played.volumeScale));
 
         audioSource.Played.Clear();
-        controller.Motor.Velocity = new Vector3(0.3f, 0f, 0f);
-        Frames(30, 0.04f);
+        controller.Motor.Velocity = new Vector3(0.4f, 0f, 0f);
+        Frames(40, 0.04f);
         controller.Motor.GroundingStatus.IsStableOnGround = false;
         controller.Motor.Velocity = new Vector3(3f, 0f, 4f);
         Frames(30, 0.04f);
