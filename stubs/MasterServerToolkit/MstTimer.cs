@@ -17,8 +17,9 @@ namespace MasterServerToolkit.Networking
 
         private static IEnumerator WaitUntilCoroutine(Func<bool> condition, Action<bool> callback, float endTime)
         {
-            while (!condition() && Time.time < endTime) yield return null;
-            callback(condition());
+            bool holds;
+            while (!(holds = condition()) && Time.time < endTime) yield return null;
+            callback(holds);
         }
     }
 }
