@@ -15,6 +15,7 @@ public class JobTests : HostTest
     {
         EffectInfo burningInfo = new EffectInfo();
         Set(burningInfo, "_effectData", new EffectData());
+        Set(burningInfo, "_effectType", EffectType.Burning);
         Constants constants = new Constants();
         Set(constants, "_effects", new List<EffectInfo> { burningInfo });
         Set(new GameObject().AddComponent<GeneralFunc>(), "_const", constants);

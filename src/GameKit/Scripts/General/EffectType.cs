@@ -2,6 +2,7 @@ namespace General
 {
     public enum EffectType
     {
+        None,
         Burning
     }
 }

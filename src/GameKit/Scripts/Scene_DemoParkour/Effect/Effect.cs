@@ -12,7 +12,7 @@ public class Effect : ITimer
     public EffectType Type { get => _type; }
     public float Duration { get; private set; }
     public int Value { get; private set; }
-    public EffectData Data { get; private set; }
+    public EffectData Data { get => GeneralFunc.Instance.Const.Effects.Find(x => x.EffectType == _type)?.EffectData; }
     public float DurationCurrent { get; private set; }
 
     //ITimer
@@ -21,8 +21,6 @@ public class Effect : ITimer
 
     public Effect(int value, float duration)
     {
-        Data = GeneralFunc.Instance.Const.Effects.Find(x => x.EffectType == _type)?.EffectData;
-
         Value = value;
         Duration = duration;
         DurationCurrent = Duration;
@@ -30,8 +28,6 @@ public class Effect : ITimer
 
     public Effect(int value, float duration, NetworkObject enemyWhoInvoke)
     {
-        Data = GeneralFunc.Instance.Const.Effects.Find(x => x.EffectType == _type)?.EffectData;
-
         Value = value;
         Duration = duration;
         DurationCurrent = Duration;
