@@ -85,7 +85,7 @@ public abstract class EffectDamagable : Effect
 
         if (fullDamageToApply > 0)
         {
-            DamageData damageData = new DamageData(fullDamageToApply, (FishNet.Object.NetworkObject)null);
+            DamageData damageData = new DamageData(fullDamageToApply, null);
             if(EnemyWhoInvoke != null)
             {
                 damageData.EnemyObject = EnemyWhoInvoke;

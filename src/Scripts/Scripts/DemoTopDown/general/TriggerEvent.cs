@@ -34,7 +34,7 @@ public class TriggerEvent : NetworkBehaviour
     {
         if (other != null)
         {
-            int raycastLayers = (int)GeneralFunc.Instance.Const.LayerRaycastFirstTeam | (int)GeneralFunc.Instance.Const.LayerRaycastSecondTeam;
+            int raycastLayers = GeneralFunc.Instance.Const.LayerRaycastFirstTeam | GeneralFunc.Instance.Const.LayerRaycastSecondTeam;
             if ((1 << (other.gameObject.layer) & raycastLayers) != 0)
             {
                 if (!_currentColliders.Contains(other))
