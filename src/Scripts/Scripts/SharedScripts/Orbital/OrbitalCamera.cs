@@ -36,9 +36,9 @@ public class OrbitalCamera : MonoBehaviour
 
     private void HandleCameraInput()
     {
-        bool useClassicKeyNames = false;
+        bool useMobileInput = false;
     
-        if (!useClassicKeyNames)
+        if (!useMobileInput)
         {
 
             float y = Input.GetAxisRaw(MouseYInput);
