@@ -6,5 +6,5 @@ public class MatchMapInfos : ScriptableObject
 {
     [SerializeField] private List<MatchMapInfo> _matchMaps;
 
-    public List<MatchMapInfo> Types { get => _matchMaps; }
+    public List<MatchMapInfo> Maps { get => _matchMaps; }
 }
