@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using static BootScene;
 
-public class JobTests : HostTest
+public class ScriptTests : HostTest
 {
     [Fact]
     public void BurningDealsItsValueOverItsDurationRaisesTickAndEndAndRestarts()
